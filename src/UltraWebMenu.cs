@@ -193,7 +193,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		{
 			rp = new RenderProps();
 			rp.ImageDirectory = "/ig_common/images";
-			rp.ExpandImage = UltraWebMenu.SubMenuImageDefault;
+			rp.SubMenuImage = UltraWebMenu.SubMenuImageDefault;
 
             try
             {
