@@ -161,15 +161,16 @@ namespace Infragistics.WebUI.Util.Serialization
 
 		private static void Reset(object owner, PropertyDescriptor pd)
 		{
-			if (pd.CanResetValue(owner))
-			{
-				pd.ResetValue(owner);
-				return;
-			}
 			object value = pd.GetValue(owner);
 			MethodInfo reset = value == null ? null : value.GetType().GetMethod("Reset", Type.EmptyTypes);
+			DefaultValueAttribute def = (DefaultValueAttribute)pd.Attributes[typeof(DefaultValueAttribute)];
 			if (reset != null)
 				reset.Invoke(value, null);
+			else if (!pd.IsReadOnly && def != null)
+				pd.SetValue(owner, def.Value is string && pd.PropertyType != typeof(string) ? pd.Converter.ConvertFromInvariantString((string)def.Value) : def.Value);
+			else if (value != null && pd.Converter.GetPropertiesSupported())
+				foreach (PropertyDescriptor child in TypeDescriptor.GetProperties(value))
+					Reset(value, child);
 		}
 	}
 }
