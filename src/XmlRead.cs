@@ -112,8 +112,6 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		{
 			foreach (XmlAttribute attribute in element.Attributes)
 			{
-				if (attribute.Name == "xmlns" || attribute.Prefix == "xmlns")
-					continue;
 				string[] names = attribute.Name.Split('-');
 				object owner = target;
 				PropertyDescriptor property = null;
