@@ -93,7 +93,7 @@ namespace Infragistics.WebUI.UltraWebNavigator.Tests
 			PropertyDescriptor targetUrl = TypeDescriptor.GetProperties(typeof(UltraWebMenu))["TargetUrl"];
 			Assert.Equal("Target URL of the root level items.", targetUrl.Description);
 			Assert.Equal("Behavior", targetUrl.Category);
-			Assert.Equal("CSS Classes", TypeDescriptor.GetProperties(typeof(UltraWebMenu))["CssClass"].Category);
+			Assert.Equal("CSS Classes", TypeDescriptor.GetProperties(typeof(UltraWebMenu))["DisabledClass"].Category);
 			Assert.Equal("Called when a node is clicked.", TypeDescriptor.GetProperties(typeof(TreeClientSideEvents))["NodeClick"].Description);
 		}
 
