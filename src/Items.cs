@@ -40,38 +40,6 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		}
 
 		/// <summary>
-		/// Adds a new item with the given text and returns it.
-		/// </summary>
-		public Item Add(string text)
-		{
-			return Add(new Item(text));
-		}
-
-		/// <summary>
-		/// Inserts an item at a position.
-		/// </summary>
-		public void Insert(int index, Item item)
-		{
-			List.Insert(index, item);
-		}
-
-		/// <summary>
-		/// Removes an item.
-		/// </summary>
-		public void Remove(Item item)
-		{
-			List.Remove(item);
-		}
-
-		/// <summary>
-		/// The position of an item, or -1.
-		/// </summary>
-		public int IndexOf(Item item)
-		{
-			return List.IndexOf(item);
-		}
-
-		/// <summary>
 		/// Links an added item to the item that owns this collection and to its menu.
 		/// </summary>
 		protected override void OnInsertComplete(int index, object value)

@@ -25,10 +25,10 @@ namespace Infragistics.WebUI.UltraWebNavigator.Tests
 		public void EnumerationIsDepthFirstInDocumentOrderAndStartsAfterTheGivenItem()
 		{
 			Items items = new Items();
-			Item a = items.Add("A");
-			Item b = a.Items.Add("B");
-			b.Items.Add("C");
-			items.Add("D").Items.Add("E");
+			Item a = items.Add(new Item("A"));
+			Item b = a.Items.Add(new Item("B"));
+			b.Items.Add(new Item("C"));
+			items.Add(new Item("D")).Items.Add(new Item("E"));
 
 			Assert.Equal("ABCDE", Texts(new ItemEnumerator(items, null)));
 			Assert.Equal("CDE", Texts(new ItemEnumerator(items, b)));
@@ -40,7 +40,7 @@ namespace Infragistics.WebUI.UltraWebNavigator.Tests
 		public void IndexerGivesNullOutsideTheCollection()
 		{
 			Items items = new Items();
-			items.Add("A");
+			items.Add(new Item("A"));
 			Assert.Null(items[-1]);
 			Assert.Null(items[1]);
 			Assert.Equal("A", items[0].Text);
@@ -50,13 +50,13 @@ namespace Infragistics.WebUI.UltraWebNavigator.Tests
 		public void SetReferencesRelinksParentsAfterViewStateLoad()
 		{
 			Items items = new Items();
-			items.Add("A").Items.Add("B");
+			items.Add(new Item("A")).Items.Add(new Item("B"));
 			Items restored = new Items();
 			restored.LoadState(items.SaveState());
 			restored.setReferences(null);
 			Assert.Null(restored[0].Parent);
 			Assert.Same(restored[0], restored[0].Items[0].Parent);
-			Assert.Same(restored[0], restored[0].Items.Add("C").Parent);
+			Assert.Same(restored[0], restored[0].Items.Add(new Item("C")).Parent);
 		}
 
 		[Fact]

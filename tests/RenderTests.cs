@@ -17,11 +17,11 @@ namespace Infragistics.WebUI.UltraWebNavigator.Tests
 			rp.SubMenuImage = "ig_menuTri.gif";
 			rp.UniqueID = "ctl00$Menu1";
 			rp.CleanName();
-			Item file = rp.Items.Add("File & more");
+			Item file = rp.Items.Add(new Item("File & more"));
 			file.Items.Add(new Item("Open") { TargetUrl = "open.aspx", TargetFrame = "main" });
 			file.Items.Add(new Item { Separator = true });
 			file.Items.Add(new Item("Locked") { Enabled = false });
-			rp.Items.Add("Help");
+			rp.Items.Add(new Item("Help"));
 			return rp;
 		}
 

@@ -22,7 +22,7 @@ namespace Infragistics.WebUI.UltraWebNavigator.Tests
 		{
 			RenderProps rp = NewRenderProps();
 			((IStateManager)rp).TrackViewState();
-			Item file = rp.Items.Add("File");
+			Item file = rp.Items.Add(new Item("File"));
 			file.Items.Add(new Item("Open") { TargetUrl = "open.aspx", Checked = true });
 			rp.styles.Add(new Infragistics.WebUI.UltraWebNavigator.Style { CssClass = "Red", ForeColor = Color.Red });
 			rp.Levels.Add(new Level { ColumnName = "Name" });

@@ -33,7 +33,7 @@ namespace Infragistics.WebUI.UltraWebNavigator.Tests
 		public void FlagsDecideWhatIsReadAndItemsAreAppended(bool readData, bool readStyles)
 		{
 			RenderProps rp = StateTests.NewRenderProps();
-			rp.Items.Add("Home");
+			rp.Items.Add(new Item("Home"));
 			rp.styles.Add(new Style { CssClass = "red", BackColor = Color.Blue });
 
 			Assert.Equal(readData ? 4 : 0, Read(rp, readData, readStyles, Doc(Menu)));
