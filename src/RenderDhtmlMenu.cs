@@ -72,8 +72,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 				+ ", scr:[" + Js(ImageUrl(rp.ScrollImageTop)) + "," + Js(ImageUrl(rp.ScrollImageBottom)) + "," + Js(ImageUrl(rp.ScrollImageTopDisabled)) + "," + Js(ImageUrl(rp.ScrollImageBottomDisabled)) + "]"
 				+ ", dur:" + fx.Duration + ", op:" + fx.Opacity + ", sh:" + Js(shadow)
 				+ ", ev:{InitializeMenu:" + Js(ev.InitializeMenu) + ", ItemClick:" + Js(ev.ItemClick) + ", ItemChecked:" + Js(ev.ItemChecked)
-				+ ", ItemHover:" + Js(ev.ItemHover) + ", SubMenuDisplay:" + Js(ev.SubMenuDisplay) + "}"
-				+ ", en:" + Bool(rp.Enabled) + "});</script>";
+				+ ", ItemHover:" + Js(ev.ItemHover) + ", SubMenuDisplay:" + Js(ev.SubMenuDisplay) + "}});</script>";
 		}
 
 		private static string Js(string s)

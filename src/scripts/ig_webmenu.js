@@ -97,7 +97,7 @@ function igmenu_over(m, el)
 {
 	clearTimeout(m.timer);
 	var it = igmenu_item(m, el);
-	if (!it || it == m.hot || !m.s.en || it.getAttribute('data-k') != 'e')
+	if (!it || it == m.hot || it.getAttribute('data-k') != 'e')
 		return;
 	igmenu_hover(m, it);
 	igmenu_open(m, it);
@@ -118,7 +118,7 @@ function igmenu_click(m, e)
 	if (!it || (e.type == 'keydown' && it != el))
 		return;
 	e.preventDefault();
-	if (!m.s.en || it.getAttribute('data-k') != 'e')
+	if (it.getAttribute('data-k') != 'e')
 		return;
 	var c = document.getElementById(it.id + '_C');
 	if (c && c.contains(el))

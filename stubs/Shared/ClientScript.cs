@@ -22,11 +22,9 @@ namespace Infragistics.WebUI.Shared.Util
 		/// </summary>
 		public static void ResolveAndRegisterClientScriptInclude(string defaultPath, string directory, string path, string fileName, Control control, string key)
 		{
-			string url = string.IsNullOrEmpty(path) ? defaultPath : path;
+			string url = !string.IsNullOrEmpty(path) ? path : !string.IsNullOrEmpty(defaultPath) ? defaultPath : fileName;
 			if (!string.IsNullOrEmpty(directory) && url.IndexOf('/') < 0)
 				url = directory.TrimEnd('/') + "/" + url;
-			if (string.IsNullOrEmpty(url))
-				url = fileName;
 			control.Page.ClientScript.RegisterClientScriptInclude(control.GetType(), key, control.ResolveClientUrl(url));
 		}
 	}

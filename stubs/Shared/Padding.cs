@@ -12,6 +12,7 @@ namespace Infragistics.WebUI.Shared
 	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public class Padding
 	{
+		private static readonly string[] Sides = { "Top", "Bottom", "Left", "Right" };
 		private readonly StateBag bag;
 		private readonly string name;
 
@@ -50,21 +51,21 @@ namespace Infragistics.WebUI.Shared
 
 		internal void CopyFrom(Padding from)
 		{
-			foreach (string side in new string[] { "Top", "Bottom", "Left", "Right" })
+			foreach (string side in Sides)
 				if (!from.Get(side).IsEmpty)
 					bag[name + side] = from.Get(side);
 		}
 
 		internal void Reset()
 		{
-			foreach (string side in new string[] { "Top", "Bottom", "Left", "Right" })
+			foreach (string side in Sides)
 				bag.Remove(name + side);
 		}
 
 		internal void Fill(CssStyleCollection attributes)
 		{
 			string css = name.ToLowerInvariant() + "-";
-			foreach (string side in new string[] { "Top", "Bottom", "Left", "Right" })
+			foreach (string side in Sides)
 				if (!Get(side).IsEmpty)
 					attributes.Add(css + side.ToLowerInvariant(), Get(side).ToString());
 		}
