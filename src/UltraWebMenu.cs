@@ -1519,15 +1519,17 @@ namespace Infragistics.WebUI.UltraWebNavigator
 				string[] levels = addr.Split('_');
 				int cLevels = levels.Length;
 				Items items = Items;
+				item = null;
 				for(int ii = 1; ii < cLevels; ii++ )
 				{
 					string strAlpha = levels[ii];
 					int iIndex = System.Convert.ToInt16(strAlpha);
-					// If a level resolves to null, the loop keeps going with the previous
-					// collection. The item left over from the last pass is then what gets updated.
+					// A level that resolves to null ends the walk: the entry names no item and
+					// changes nothing.
 					item = items[iIndex-1];
-					if ( item != null )
-						items = item.Items;
+					if ( item == null )
+						break;
+					items = item.Items;
 				}
 				
                 // match on the command lookup for the command and change the 
@@ -1660,25 +1662,23 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		public int ReadXmlFile(string filename, bool bReadData, bool bReadStyles)
 		{
 			string strFileName = "";
-			// The process's current directory is switched to the application's physical path so
-			// that a relative filename resolves against the application. The current directory is
-			// process-wide, so every thread in the process sees this change while the read runs.
+			// A relative filename resolves against the application's physical path; the process's
+			// current directory is left alone, since every thread in the process shares it.
 			string browserDir = this.Page.Request.ServerVariables["APPL_PHYSICAL_PATH"];
-			string oldDirectory = System.IO.Directory.GetCurrentDirectory();
-			System.IO.Directory.SetCurrentDirectory(browserDir);
 	 
-			strFileName += filename;
+			strFileName += System.IO.Path.Combine(browserDir, filename);
 	 
 			int lastReturnValue = -1;
 	 
 			try
 			{
-				XmlTextReader xmlReader = new XmlTextReader(strFileName);
-				// With no resolver, external DTDs and entities referenced by the file are not
-				// fetched.
-				xmlReader.XmlResolver = null;
-				lastReturnValue = ReadXmlText(xmlReader, bReadData, bReadStyles);
-				xmlReader.Close();
+				using (XmlTextReader xmlReader = new XmlTextReader(strFileName))
+				{
+					// With no resolver, external DTDs and entities referenced by the file are not
+					// fetched.
+					xmlReader.XmlResolver = null;
+					lastReturnValue = ReadXmlText(xmlReader, bReadData, bReadStyles);
+				}
                 
        
 			}
@@ -1695,10 +1695,6 @@ namespace Infragistics.WebUI.UltraWebNavigator
 					throw excep;
 				}
 			}
-      
-			// The previous directory is restored only when it was non-empty.
-			if (oldDirectory.Length > 0)
-				System.IO.Directory.SetCurrentDirectory(oldDirectory);
 
 			return lastReturnValue;
 		}
@@ -1749,14 +1745,11 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			// Existing items are cleared first, so the transformed file replaces the items rather
 			// than adding to them.
 			this.Items.Clear();
-			// This makes the same process-wide current-directory switch as ReadXmlFile, so the XML
-			// and XSL paths resolve relative to the application root.
+			// As in ReadXmlFile, the XML and XSL paths resolve relative to the application root,
+			// without switching the process's current directory.
 			string browserDir = Page.Request.ServerVariables["APPL_PHYSICAL_PATH"];
-			string oldDirectory = Directory.GetCurrentDirectory();
-			Directory.SetCurrentDirectory(browserDir);
 			XmlRead xmlRead = new XmlRead();
-			xmlRead.TransformXmlDocIn(xslFile, dataUrl, rp.projectProps, rp);
-			Directory.SetCurrentDirectory(oldDirectory);
+			xmlRead.TransformXmlDocIn(Path.Combine(browserDir, xslFile), Path.Combine(browserDir, dataUrl), rp.projectProps, rp);
 		}
        
 
