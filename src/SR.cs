@@ -25,9 +25,9 @@ namespace Infragistics.WebUI.UltraWebNavigator
         {
 			// Base name of the embedded resources; it must match the compiled resource name or
 			// every lookup comes back null and falls back to the key.
-			const string assemblyName   = "Infragistics.WebUI.UltraWebNavigator.Strings";
+			const string baseName   = "Infragistics.WebUI.UltraWebNavigator.Strings";
             resources = new System.Resources.ResourceManager
-                (assemblyName, GetType().Assembly);
+                (baseName, GetType().Assembly);
         }
 
         // Wait until the first call to the resources 
