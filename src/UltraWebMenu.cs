@@ -1334,8 +1334,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			// Addresses use the same 1-based, underscore-separated form as the posted data.
 			// Example: "x_2_3" returns the third child of the second root item. An address with no
 			// underscore skips the loop and returns null.
-			string addr = address;
-			string[] levels = addr.Split('_');
+			string[] levels = address.Split('_');
 
 			int cLevels = levels.Length;
 
@@ -1376,8 +1375,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 
             // This is the public twin of NodeFromAddress and takes the same address format. Keep
             // the two in step if the format changes.
-            string addr = address;
-            string[] levels = addr.Split('_');
+            string[] levels = address.Split('_');
 
             int cLevels = levels.Length;
 
@@ -1415,8 +1413,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			if ( eventArgument == null )
 				return;
 
-			string raiseEventSt = eventArgument;
-			string[] arguments = raiseEventSt.Split(':');
+			string[] arguments = eventArgument.Split(':');
 
 			if ( arguments == null )
 				return;
@@ -1515,15 +1512,13 @@ namespace Infragistics.WebUI.UltraWebNavigator
 				// The address is split on underscores, and the part before the first underscore is
 				// skipped. The remaining parts are 1-based indexes, one per level. Example: "_1_2"
 				// resolves to Items[0].Items[1].
-				string addr = logicalPath;
-				string[] levels = addr.Split('_');
+				string[] levels = logicalPath.Split('_');
 				int cLevels = levels.Length;
 				Items items = Items;
 				item = null;
 				for(int ii = 1; ii < cLevels; ii++ )
 				{
-					string strAlpha = levels[ii];
-					int iIndex = System.Convert.ToInt16(strAlpha);
+					int iIndex = System.Convert.ToInt16(levels[ii]);
 					// A level that resolves to null ends the walk: the entry names no item and
 					// changes nothing.
 					item = items[iIndex-1];
@@ -1661,12 +1656,11 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>A count of how many nodes were parsed during this operation.</returns>
 		public int ReadXmlFile(string filename, bool bReadData, bool bReadStyles)
 		{
-			string strFileName = "";
 			// A relative filename resolves against the application's physical path; the process's
 			// current directory is left alone, since every thread in the process shares it.
 			string browserDir = this.Page.Request.ServerVariables["APPL_PHYSICAL_PATH"];
 	 
-			strFileName += System.IO.Path.Combine(browserDir, filename);
+			string strFileName = System.IO.Path.Combine(browserDir, filename);
 	 
 			int lastReturnValue = -1;
 	 
@@ -1833,16 +1827,13 @@ namespace Infragistics.WebUI.UltraWebNavigator
 
         private bool compare(String a, String b, bool bCase)
         {
-            bool bMatch = false;
-
             // Comparison uses the current culture, and case is ignored when caseSensitive is
             // false.
-            bMatch =
+            return
                  String.Compare(a,
                                 b,
                                 !bCase,
                                 System.Globalization.CultureInfo.CurrentCulture) == 0;
-            return bMatch;
         }
         
 		/// <summary>
