@@ -1533,7 +1533,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 					item.Checked = newchecked;
 				
 				// adjust offsets and locate next occourance
-				previousOffset = currentOffset + 3;
+				previousOffset = currentOffset + delimeter.Length;
 				currentOffset = _value.IndexOf(delimeter,previousOffset);
 			}
 		}
@@ -1658,9 +1658,9 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		{
 			// A relative filename resolves against the application's physical path; the process's
 			// current directory is left alone, since every thread in the process shares it.
-			string browserDir = this.Page.Request.ServerVariables["APPL_PHYSICAL_PATH"];
+			string applicationDir = this.Page.Request.ServerVariables["APPL_PHYSICAL_PATH"];
 	 
-			string strFileName = System.IO.Path.Combine(browserDir, filename);
+			string strFileName = System.IO.Path.Combine(applicationDir, filename);
 	 
 			int lastReturnValue = -1;
 	 
@@ -1741,9 +1741,9 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			this.Items.Clear();
 			// As in ReadXmlFile, the XML and XSL paths resolve relative to the application root,
 			// without switching the process's current directory.
-			string browserDir = Page.Request.ServerVariables["APPL_PHYSICAL_PATH"];
+			string applicationDir = Page.Request.ServerVariables["APPL_PHYSICAL_PATH"];
 			XmlRead xmlRead = new XmlRead();
-			xmlRead.TransformXmlDocIn(Path.Combine(browserDir, xslFile), Path.Combine(browserDir, dataUrl), rp.projectProps, rp);
+			xmlRead.TransformXmlDocIn(Path.Combine(applicationDir, xslFile), Path.Combine(applicationDir, dataUrl), rp.projectProps, rp);
 		}
        
 
